@@ -7,6 +7,7 @@ using Tekla.Structures.Catalogs;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
+using Polygon = Tekla.Structures.Model.Polygon;
 
 namespace LiftingInserts_BL_Namespace
 {

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
+
+namespace LiftingInserts.Tests
+{
+    /// <summary>Each test starts a new empty model in a folder of its own.</summary>
+    public abstract class ModelTestBase : IDisposable
+    {
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "LiftingInsertsTests", Guid.NewGuid().ToString("N"));
+
+        protected ModelTestBase()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "attributes"));
+            Model.StartNew(Folder);
+            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
+        }
+
+        public void Dispose() { Directory.Delete(Folder, true); }
+
+        protected static Beam AddBeam(Point start, Point end, string profile, string material, string partClass)
+        {
+            Beam beam = new Beam(start, end);
+            beam.Profile.ProfileString = profile;
+            beam.Material.MaterialString = material;
+            beam.Class = partClass;
+            beam.Insert();
+            return beam;
+        }
+
+        protected static IEnumerable<T> All<T>() where T : ModelObject
+        {
+            ModelObjectEnumerator objects = new Model().GetModelObjectSelector().GetAllObjects();
+            while (objects.MoveNext())
+            {
+                if (objects.Current is T) yield return (T)objects.Current;
+            }
+        }
+    }
+}
