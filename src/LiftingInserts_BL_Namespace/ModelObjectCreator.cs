@@ -2116,7 +2116,7 @@ namespace LiftingInserts_BL_Namespace
 
         /// <summary>
         /// An unknown string returns LEFT_HORIZONTAL_LOOP. The anchor is tagged with
-        /// LIFTING_ANCHOR_IDENTIFY_NAME, not the enum name, so it also maps to this fallback.
+        /// LIFTING_ANCHOR_IDENTIFY_NAME, not the enum name, and is compared with that.
         /// </summary>
         private ModelObjectCreator.eLiftingPartsCreatedByLiftingInserts GetEnumeratorBasedOnString(string sNestedComponentType)
         {
@@ -2139,7 +2139,7 @@ namespace LiftingInserts_BL_Namespace
                 {
                     eLiftingPartCreatedByLiftingInserts = ModelObjectCreator.eLiftingPartsCreatedByLiftingInserts.END_LOOP_HIGHER;
                 }
-                else if (sNestedComponentType == ModelObjectCreator.eLiftingPartsCreatedByLiftingInserts.LIFTING_ANCHOR.ToString())
+                else if (sNestedComponentType == LIFTING_ANCHOR_IDENTIFY_NAME)
                 {
                     eLiftingPartCreatedByLiftingInserts = ModelObjectCreator.eLiftingPartsCreatedByLiftingInserts.LIFTING_ANCHOR;
                 }
@@ -3241,7 +3241,7 @@ namespace LiftingInserts_BL_Namespace
         }
 
         /// <summary>
-        /// Counts only single-object input items, which hold the points, and returns the one at the
+        /// Counts only single-point input items, which hold the points, and returns the one at the
         /// wanted position. Returns false and leaves the point unchanged if there are fewer points.
         /// </summary>
         private bool GetInputPointOfComponentInput(ref Point oInputPoint,ComponentInput oLiftingComponentInputs,eInputPointIndex eWantedInputPointIndex)
@@ -3257,7 +3257,7 @@ namespace LiftingInserts_BL_Namespace
                 {
                     InputItem oInput = oInputEnumerator.Current as InputItem;
 
-                    if (oInput.GetInputType() == InputItem.InputTypeEnum.INPUT_1_OBJECT)
+                    if (oInput.GetInputType() == InputItem.InputTypeEnum.INPUT_1_POINT)
                     {
                         if (iPointCounter == ( int )eWantedInputPointIndex)
                         { 
