@@ -369,6 +369,9 @@ namespace Tekla.Structures.Model
 
         public ArrayList GetSubAssemblies() { return new ArrayList((Global() as Assembly).SubAssemblies.Select(Model.Store.GetLocal).ToList()); }
 
+        /// <summary>For the host part: the components recorded with the assembly.</summary>
+        public ArrayList GetComponents() { return new ArrayList((Global() as Assembly).Components.Select(Model.Store.GetLocal).ToList()); }
+
         /// <summary>A part becomes a secondary, an assembly a sub-assembly, a component is recorded; at Modify.</summary>
         public bool Add(ModelObject modelObject)
         {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 
@@ -29,6 +31,27 @@ namespace LiftingInserts.Tests
             beam.Class = partClass;
             beam.Insert();
             return beam;
+        }
+
+        /// <summary>Closes every message box that the action shows and hands back their texts.</summary>
+        protected static List<string> Messages(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        texts.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
 
         protected static IEnumerable<T> All<T>() where T : ModelObject
