@@ -47,6 +47,9 @@ namespace Tekla.Structures.Model
         public ModelObject Father;
         public Part OperativePart { get; private set; }
 
+        /// <summary>A cut without a father part is not inserted.</summary>
+        public override bool Insert() { return Father != null && base.Insert(); }
+
         public bool SetOperativePart(Part part)
         {
             OperativePart = (Part)part.CopyTransformed(new TransformationPlane().TransformationMatrixToGlobal);
@@ -94,6 +97,9 @@ namespace Tekla.Structures.Model
     public class RebarGroup : BaseRebarGroup
     {
         public ArrayList Polygons = new ArrayList();
+
+        /// <summary>Bars without a father part are not inserted.</summary>
+        public override bool Insert() { return Father != null && base.Insert(); }
 
         protected override void CopyParts(Matrix matrix)
         {

@@ -49,6 +49,20 @@ namespace LiftingInserts.Tests
         }
 
         [Fact]
+        public void AMissingFolderIsSkippedAndANameInTwoFoldersListedOnceFromTheFirst()
+        {
+            string first = Directory.CreateDirectory(Path.Combine(Folder, "first")).FullName;
+            string second = Directory.CreateDirectory(Path.Combine(Folder, "second")).FullName;
+            File.WriteAllText(Path.Combine(first, "b.LiftingInserts"), "");
+            File.WriteAllText(Path.Combine(second, "a.LiftingInserts"), "");
+            File.WriteAllText(Path.Combine(second, "b.LiftingInserts"), "");
+
+            List<string> names = TeklaReplacementFunctions.GetMultiDirectoryFileList(new List<string> { Path.Combine(Folder, "missing"), first, second }, "LiftingInserts");
+
+            Assert.Equal(new[] { "b", "a" }, names);
+        }
+
+        [Fact]
         public void AxisAndAuxiliaryBeamsAreInsertedAndAFittingMadeSmaller()
         {
             CommonFunctions.CreateCoordinatesWithBeams(new Model(), "AXIS");
