@@ -18,7 +18,7 @@ namespace Tekla.Structures.Model
 
         public string Name { get; set; }
         public int Number { get; set; }
-        public string Label { get; private set; }
+        internal string Label { get; private set; }
 
         public bool SetAttribute(string name, string value) { m_Attributes[name] = value; return true; }
         public bool SetAttribute(string name, double value) { m_Attributes[name] = value; return true; }
@@ -134,7 +134,7 @@ namespace Tekla.Structures.Model
 
     public class InputItem
     {
-        public enum InputTypeEnum { INPUT_1_OBJECT, INPUT_N_OBJECTS, INPUT_1_POINT, INPUT_2_POINTS, INPUT_N_POINTS, INPUT_POLYGON }
+        public enum InputTypeEnum { INPUT_1_OBJECT, INPUT_1_POINT }
 
         private readonly InputTypeEnum m_Type;
         private readonly object m_Data;

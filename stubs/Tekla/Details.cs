@@ -69,15 +69,15 @@ namespace Tekla.Structures.Model
 
     public class RebarHookData
     {
-        public enum RebarHookShapeEnum { NO_HOOK, HOOK_90_DEGREES, HOOK_135_DEGREES, HOOK_180_DEGREES, CUSTOM_HOOK }
+        public enum RebarHookShapeEnum { NO_HOOK }
 
         public RebarHookShapeEnum Shape;
     }
 
     public abstract class BaseRebarGroup : ModelObject
     {
-        public enum RebarGroupSpacingTypeEnum { SPACING_TYPE_UNDEFINED, SPACING_TYPE_EXACT_SPACINGS, SPACING_TYPE_EXACT_NUMBER }
-        public enum ExcludeTypeEnum { EXCLUDE_TYPE_NONE, EXCLUDE_TYPE_FIRST, EXCLUDE_TYPE_LAST, EXCLUDE_TYPE_BOTH }
+        public enum RebarGroupSpacingTypeEnum { SPACING_TYPE_UNDEFINED, SPACING_TYPE_EXACT_SPACINGS }
+        public enum ExcludeTypeEnum { EXCLUDE_TYPE_NONE }
 
         public ModelObject Father;
         public string Name = "";

@@ -41,7 +41,7 @@ namespace Tekla.Structures.Geometry3d
 
         internal double Dot(Point v) { return X * v.X + Y * v.Y + Z * v.Z; }
 
-        public double GetLength() { return Math.Sqrt(Dot(this)); }
+        internal double GetLength() { return Math.Sqrt(Dot(this)); }
 
         public double Normalize(double length)
         {
@@ -50,7 +50,7 @@ namespace Tekla.Structures.Geometry3d
             return current > 0 ? length : 0;
         }
 
-        public double Normalize() { return Normalize(1.0); }
+        internal double Normalize() { return Normalize(1.0); }
 
         public Vector Cross(Vector v) { return new Vector(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X); }
 

@@ -76,16 +76,7 @@ namespace Tekla.Structures.Model
             return true;
         }
 
-        public bool GetReportProperty(string name, ref int value)
-        {
-            object result = ReportProperty(name);
-            if (!(result is int)) return false;
-            value = (int)result;
-            return true;
-        }
-
         public bool SetUserProperty(string name, int value) { return SetUserPropertyValue(name, value); }
-        public bool SetUserProperty(string name, double value) { return SetUserPropertyValue(name, value); }
         public bool SetUserProperty(string name, string value) { return SetUserPropertyValue(name, value); }
 
         public bool GetUserProperty(string name, ref int value)
@@ -93,22 +84,6 @@ namespace Tekla.Structures.Model
             object result = UserProperty(name);
             if (!(result is int)) return false;
             value = (int)result;
-            return true;
-        }
-
-        public bool GetUserProperty(string name, ref double value)
-        {
-            object result = UserProperty(name);
-            if (!(result is double || result is int)) return false;
-            value = Convert.ToDouble(result);
-            return true;
-        }
-
-        public bool GetUserProperty(string name, ref string value)
-        {
-            object result = UserProperty(name);
-            if (!(result is string)) return false;
-            value = (string)result;
             return true;
         }
 
@@ -166,9 +141,9 @@ namespace Tekla.Structures.Model
 
     public class Position
     {
-        public enum DepthEnum { MIDDLE, FRONT, BEHIND }
-        public enum PlaneEnum { MIDDLE, LEFT, RIGHT }
-        public enum RotationEnum { FRONT, TOP, BACK, BELOW }
+        public enum DepthEnum { MIDDLE }
+        public enum PlaneEnum { MIDDLE }
+        public enum RotationEnum { FRONT, TOP }
 
         public DepthEnum Depth;
         public PlaneEnum Plane;

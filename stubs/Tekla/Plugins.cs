@@ -162,7 +162,7 @@ namespace Tekla.Structures.Model.UI
     /// <summary>The user's click: hands back the object that the host part set.</summary>
     public class Picker
     {
-        public enum PickObjectEnum { PICK_ONE_OBJECT, PICK_ONE_PART }
+        public enum PickObjectEnum { PICK_ONE_PART }
 
         internal static ModelObject Picked;
 
