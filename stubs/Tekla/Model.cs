@@ -113,7 +113,7 @@ namespace Tekla.Structures.Model
             }
             if (old == null)
             {
-                modelObject.Identifier.ID = m_NextId++;
+                modelObject.Identifier.ID = NewId();
             }
             ModelObject stored = modelObject.CopyTransformed(WorkPlane.TransformationMatrixToGlobal);
             Objects[modelObject.Identifier.ID] = stored;

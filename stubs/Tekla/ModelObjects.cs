@@ -385,7 +385,7 @@ namespace Tekla.Structures.Model
                 part.AssemblyId = Identifier.ID;
                 if (former != null && former.Identifier.ID != Identifier.ID && former.MainPartId == part.Identifier.ID)
                 {
-                    Model.Store.Objects.Remove(former.Identifier.ID);
+                    Model.Store.Delete(former.Identifier.ID);
                 }
             }
         }

@@ -18,7 +18,6 @@ namespace LiftingInserts.Tests
         {
             Directory.CreateDirectory(Path.Combine(Folder, "attributes"));
             Model.StartNew(Folder);
-            new Model().GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane());
         }
 
         public void Dispose() { Directory.Delete(Folder, true); }
@@ -59,7 +58,8 @@ namespace LiftingInserts.Tests
             ModelObjectEnumerator objects = new Model().GetModelObjectSelector().GetAllObjects();
             while (objects.MoveNext())
             {
-                if (objects.Current is T) yield return (T)objects.Current;
+                T current = objects.Current as T;
+                if (current != null) yield return current;
             }
         }
     }
