@@ -290,6 +290,8 @@ namespace LiftingInserts_BL_Namespace
                 for (int index = 0; index < castUnitMainPartVectors.Count; index++)
                 {
                     double currentToGlobalZAngle = globalZAxis.GetAngleBetween(castUnitMainPartVectors[index]);
+                    // An axis pointing down lies along global Z as well.
+                    currentToGlobalZAngle = System.Math.Min(currentToGlobalZAngle, System.Math.PI - currentToGlobalZAngle);
 
                     if (currentToGlobalZAngle < minAngle)
                     {

@@ -152,7 +152,7 @@ namespace LiftingInserts_BL_Namespace
         /// </summary>
         public Tekla.Structures.Model.Assembly GetInputPartsCastUnit()
         {
-            Tekla.Structures.Model.Assembly oReturnValue = new Tekla.Structures.Model.Assembly();
+            Tekla.Structures.Model.Assembly oReturnValue = null;
 
             try
             {

@@ -2393,7 +2393,8 @@ namespace LiftingInserts_BL_Namespace
             }
             catch
             {
-
+                // e.g. no part is hit, so there is no highest point
+                bResult = false;
             }
         }
 
